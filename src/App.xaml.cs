@@ -1,0 +1,6 @@
+namespace MojaKocka
+{
+    public partial class App : System.Windows.Application
+    {
+    }
+}
