@@ -61,8 +61,9 @@ namespace MojaKocka
       
         private void clock_Tick(object sender, EventArgs e)
         {
-            camRotation.Angle += 3;
-            if (camRotation.Angle >= rotAngle)
+            double step = Math.Min(3, Math.Abs(rotAngle - camRotation.Angle));
+            camRotation.Angle += (rotAngle > camRotation.Angle) ? step : -step;
+            if (camRotation.Angle == rotAngle)
                 clock.Stop();
         }
      
