@@ -52,7 +52,7 @@ namespace MojaKocka
         {
             if (login)
             {
-                double d = (e.Delta / 120) * 5;
+                double d = (e.Delta / 120.0) * 5;
      
                 if (((camera.FieldOfView + d) >= 29) && ((camera.FieldOfView + d) <= 59))
                     camera.FieldOfView += d;
@@ -99,14 +99,14 @@ namespace MojaKocka
             {
                 if (e.Key == System.Windows.Input.Key.Left)
                 {
-                    if (camRotation.Angle == 0)
-                        camRotation.Angle = (360 - rotStep);
+                    if (camRotation.Angle < rotStep)
+                        camRotation.Angle += (360 - rotStep);
                     else
                         camRotation.Angle -= rotStep;
                 }
                 else if (e.Key == System.Windows.Input.Key.Right)
                 {
-                    camRotation.Angle += rotStep;
+                    camRotation.Angle = (camRotation.Angle + rotStep) % 360;
                 }
             }
         }
@@ -133,6 +133,7 @@ namespace MojaKocka
             if (openFile.ShowDialog() == true)
             {
                 mediaPlayer.Source = new Uri(openFile.FileName, UriKind.Absolute);
+                PositionSlider.Value = 0;
                 System.IO.FileInfo finfo = new System.IO.FileInfo(openFile.FileName);
                 nowPlaying.Content = finfo.Name.Substring(0, finfo.Name.Length - finfo.Extension.Length);
             }
